@@ -83,7 +83,8 @@ namespace QuaviZo
                 .OpenSubKey(subkey);
 
             // volumeMaximo and tempoVerificacao must exist and hold integers within the controls'
-            // ranges, or this throws. modoControle is optional and defaults to "false".
+            // ranges, or this throws. modoControle is optional, defaults to "false" and sets the
+            // mode switch, so it must read "true" or "false".
             if (key != null)
             {
                 string volumeLimite = key
@@ -106,6 +107,8 @@ namespace QuaviZo
                     .GetValue("modoControle")
                     .ToString();
                 }
+
+                formP.Switch_ModoVolume.Checked = bool.Parse(com);
             }
 
             // timer1 fires once after 1 ms and hands over to timer2, which disables itself after
