@@ -57,6 +57,7 @@ namespace QuaviZo
             this.trackBar_Principal.Name = "trackBar_Principal";
             this.trackBar_Principal.Size = new System.Drawing.Size(440, 45);
             this.trackBar_Principal.TickFrequency = 10;
+            this.trackBar_Principal.ValueChanged += new System.EventHandler(this.trackBar_Principal_ValueChanged);
             // 
             // label_Principal
             // 
@@ -207,6 +208,10 @@ namespace QuaviZo
             this.timer_ControleVolume.Enabled = true;
             this.timer_ControleVolume.Interval = 1000;
             this.timer_ControleVolume.Tick += new System.EventHandler(this.timer_ControleVolume_Tick);
+            // 
+            // timer_dinamico
+            // 
+            this.timer_dinamico.Tick += new System.EventHandler(this.timer_dinamico_Tick);
             // 
             // F_Principal
             // 

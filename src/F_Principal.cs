@@ -26,5 +26,19 @@ namespace QuaviZo
         {
             safeAndSound.ticker_do_tickerVolumeControle();
         }
+
+        // materialLabel4 holds the current level, from which BloqueioDinamico picks the time allowed.
+        private void trackBar_Principal_ValueChanged(object sender, EventArgs e)
+        {
+            materialLabel4.Text = trackBar_Principal.Value.ToString();
+        }
+
+        // The time allowed at this level is over: back to the direct lock at 65, just below the
+        // lowest timed band, which the next volume tick applies and which stops this timer.
+        private void timer_dinamico_Tick(object sender, EventArgs e)
+        {
+            Switch_ModoVolume.Checked = false;
+            trackBarVolMaximo.Value = 65;
+        }
     }
 }
