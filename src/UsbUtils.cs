@@ -36,6 +36,7 @@ namespace QuaviZo
         Boolean cameraConectada = false;
         Boolean ultimoStatus = false;
         F_Principal frm = null;
+        RemoteConfig.PerifericoManager perifericoManager = new RemoteConfig.PerifericoManager();
 
         ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT UserName FROM Win32_ComputerSystem");
 
@@ -132,6 +133,7 @@ namespace QuaviZo
                                     StatusAlterado = true;
                                     alterarMostruarioStatus = true;
                                     itemDispositivos.Status = true;
+                                    AplicarConfiguracao(itemDispositivos.DeviceID);
 
 
                                 }
@@ -160,6 +162,7 @@ namespace QuaviZo
                             StatusAlterado = true;
 
                             devices.Add(deviceTemp2);
+                            AplicarConfiguracao(deviceTemp2.DeviceID);
                         }
 
                     }
@@ -279,6 +282,15 @@ namespace QuaviZo
             }
         }
 
+
+        /// <summary>
+        /// Applies the peripheral config to a known device that has just connected. The table key
+        /// VID_046D&amp;PID_0A90 gives VID "046D" and PID "0A90".
+        /// </summary>
+        void AplicarConfiguracao(string chave)
+        {
+            perifericoManager.ProcessarConfiguracao(chave.Substring(4, 4), chave.Substring(13, 4));
+        }
 
         /// <summary>
         /// Call once, since each call starts another loop on the same devices list. It is a
