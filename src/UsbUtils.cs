@@ -181,7 +181,7 @@ namespace QuaviZo
 
                         // Mudança de Status
 
-                        if (devices.Count == 1)
+                        if (!devices.Exists(d => d.Status))
                         {
                             // painel principal
                             frm.materialCard1.Invoke(new Action(() => { frm.materialCard1.Visible = false; frm.materialCard1.Visible = false; }));

@@ -153,8 +153,8 @@ namespace QuaviZo.Tests
         }
 
         /// <summary>
-        /// The sample's EVO II-X2 hub stays plugged, so that putting the sample back changes
-        /// nothing for this window's thread, which runs on.
+        /// The sample's EVO II-X2 hub is plugged again at the end, so that putting the sample back
+        /// changes nothing for this window's thread, which runs on.
         /// </summary>
         [Fact]
         public void KnownHubsShowOnCardsUntilUnplugged()
@@ -171,6 +171,11 @@ namespace QuaviZo.Tests
             File.WriteAllLines(WmiFile, plugged);
             PumpUntil(() => form.materialCard1.Visible && !form.materialCard2.Visible);
             Assert.Equal("OBVAVIA EVO II-X2", form.materialLabelProduto1.Text);
+
+            File.WriteAllLines(WmiFile, plugged.Where(l => !l.Contains(@"\VID_046D&PID_0A90\")));
+            PumpUntil(() => !form.materialCard1.Visible && form.pictureBoxNaoConectado.Visible);
+            File.WriteAllLines(WmiFile, plugged);
+            PumpUntil(() => form.materialCard1.Visible);
         }
 
         /// <summary>
