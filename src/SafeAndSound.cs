@@ -78,10 +78,9 @@ namespace QuaviZo
             formP.trackBar_Principal.Value = (int)(this.start * 100);
 
             string subkey = @"SOFTWARE\obvavia\configuracoes";
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry
                 .LocalMachine
-                .OpenSubKey(subkey);
-
+                .OpenSubKey(subkey))
             // volumeMaximo and tempoVerificacao must exist and hold integers within the controls'
             // ranges, or this throws. modoControle is optional, defaults to "false" and sets the
             // mode switch, so it must read "true" or "false".
@@ -238,7 +237,9 @@ namespace QuaviZo
             try
             {
                 formP.trackBar_Principal.Value = int.Parse($"{defaultPlaybackDevice.Volume}");
-                AudioDevices = new MMDeviceEnumerator()
+                Array.ForEach(AudioDevices, device => device.Dispose());
+                using (var enumerator = new MMDeviceEnumerator())
+                AudioDevices = enumerator
             .EnumerateAudioEndPoints(DataFlow.All, DeviceState.Active)
             .ToArray();
 

@@ -168,6 +168,8 @@ namespace QuaviZo
                     }
 
                 }
+                collection.Dispose();
+                searcher.Dispose();
 
                 foreach (var item in devices)
                 {

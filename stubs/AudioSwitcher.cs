@@ -17,8 +17,8 @@ namespace AudioSwitcher.AudioApi.CoreAudio
 
         public int Volume
         {
-            get => (int)Math.Round(Endpoint().AudioEndpointVolume.MasterVolumeLevelScalar * 100);
-            set => Endpoint().AudioEndpointVolume.MasterVolumeLevelScalar = value / 100f;
+            get { using (MMDevice endpoint = Endpoint()) return (int)Math.Round(endpoint.AudioEndpointVolume.MasterVolumeLevelScalar * 100); }
+            set { using (MMDevice endpoint = Endpoint()) endpoint.AudioEndpointVolume.MasterVolumeLevelScalar = value / 100f; }
         }
 
         private MMDevice Endpoint()

@@ -92,7 +92,7 @@ namespace NAudio.CoreAudioApi
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class MMDevice
+    public class MMDevice : IDisposable
     {
         internal MMDevice(int line, string friendlyName)
         {
@@ -103,6 +103,10 @@ namespace NAudio.CoreAudioApi
         public string FriendlyName { get; }
 
         public AudioEndpointVolume AudioEndpointVolume { get; }
+
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>

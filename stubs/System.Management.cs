@@ -70,7 +70,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -80,9 +80,13 @@ namespace System.Management
         }
 
         public IEnumerator GetEnumerator() => objects.GetEnumerator();
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementBaseObject
+    public class ManagementBaseObject : IDisposable
     {
         private readonly Dictionary<string, object> properties;
 
@@ -100,6 +104,10 @@ namespace System.Management
         {
             properties.TryGetValue(propertyName, out object value);
             return value;
+        }
+
+        public void Dispose()
+        {
         }
     }
 

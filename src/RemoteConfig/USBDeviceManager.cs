@@ -18,10 +18,12 @@ namespace QuaviZo.RemoteConfig
                 string query = "SELECT * FROM Win32_PnPEntity WHERE DeviceID LIKE '%VID_" + EscaparWql(vid) + "&PID_" + EscaparWql(pid) + "%'";
 
                 using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+                using (ManagementObjectCollection collection = searcher.Get())
                 {
-                    foreach (ManagementObject device in searcher.Get())
+                    foreach (ManagementObject device in collection)
                     {
                         string name = device["Name"]?.ToString();
+                        device.Dispose();
                         // Case-sensitive substring test; an empty nomeDispositivo matches any
                         // named device.
                         if (!string.IsNullOrEmpty(name) && name.Contains(nomeDispositivo))
