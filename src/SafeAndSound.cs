@@ -95,7 +95,7 @@ namespace QuaviZo
                     .GetValue("tempoVerificacao")
                     .ToString());
 
-                formP.trackBarVolMaximo.Value = int.Parse(volumeLimite.ToString());
+                formP.trackBarVolMaximo.Value = int.Parse(volumeLimite);
                 formP.UpDownSom.Value = tempoVerificacao;
 
                 string com = "false";
@@ -159,7 +159,7 @@ namespace QuaviZo
             {
                 formP.Switch_ModoVolume.Text = "Bloqueio Dinâmico";
                 BloqueioDinamico();
-                formP.trackBarVolMaximo.Value = int.Parse("100");
+                formP.trackBarVolMaximo.Value = 100;
 
             }
             else
@@ -167,7 +167,7 @@ namespace QuaviZo
                 formP.Switch_ModoVolume.Text = "Bloqueio Direto";
                 formP.timer_ControleVolume.Enabled = true;
                 formP.timer_dinamico.Enabled = false;
-                formP.trackBarVolMaximo.Value = int.Parse("65");
+                formP.trackBarVolMaximo.Value = 65;
             }
 
 
@@ -186,13 +186,13 @@ namespace QuaviZo
             if (int.Parse(formP.materialLabel4.Text) > 95)
             {
                 formP.timer_dinamico.Enabled = true;
-                formP.timer_dinamico.Interval = (int)(20 * 1000);
+                formP.timer_dinamico.Interval = 20 * 1000;
                 formP.timer_dinamico.Start();
 
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 95 && !(int.Parse(formP.materialLabel4.Text) < 91))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 15) * 1000);
+                formP.timer_dinamico.Interval = (60 * 15) * 1000;
                 formP.timer_dinamico.Enabled = true;
                 formP.timer_dinamico.Start();
 
@@ -200,31 +200,31 @@ namespace QuaviZo
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 90 && !(int.Parse(formP.materialLabel4.Text) < 86))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 30) * 1000);
+                formP.timer_dinamico.Interval = (60 * 30) * 1000;
                 formP.timer_dinamico.Enabled = true;
 
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 85 && !(int.Parse(formP.materialLabel4.Text) < 81))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 60) * 1000);
+                formP.timer_dinamico.Interval = (60 * 60) * 1000;
                 formP.timer_dinamico.Enabled = true;
 
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 80 && !(int.Parse(formP.materialLabel4.Text) < 76))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 120) * 1000);
+                formP.timer_dinamico.Interval = (60 * 120) * 1000;
                 formP.timer_dinamico.Enabled = true;
 
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 75 && !(int.Parse(formP.materialLabel4.Text) < 71))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 240) * 1000);
+                formP.timer_dinamico.Interval = (60 * 240) * 1000;
                 formP.timer_dinamico.Enabled = true;
 
             }
             else if (int.Parse(formP.materialLabel4.Text) <= 70 && !(int.Parse(formP.materialLabel4.Text) < 66))
             {
-                formP.timer_dinamico.Interval = (int)((60 * 480) * 1000);
+                formP.timer_dinamico.Interval = (60 * 480) * 1000;
                 formP.timer_dinamico.Enabled = true;
 
             }

@@ -233,8 +233,8 @@ namespace QuaviZo
 
 
                         // painel principal
-                        frm.pictureBoxProduto1.Invoke(new Action(() => { frm.pictureBoxProduto1.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem.ToString()) as System.Drawing.Image; frm.pictureBoxProduto1.Tag = _tiposEquipamentos[item.DeviceID].Imagem.ToString(); frm.materialCard1.Visible = true; }));
-                        frm.materialLabelProduto1.Invoke(new Action(() => { frm.materialLabelProduto1.Text = _tiposEquipamentos[item.DeviceID].Nome.ToString(); frm.materialCard1.Visible = true; }));
+                        frm.pictureBoxProduto1.Invoke(new Action(() => { frm.pictureBoxProduto1.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem) as System.Drawing.Image; frm.pictureBoxProduto1.Tag = _tiposEquipamentos[item.DeviceID].Imagem; frm.materialCard1.Visible = true; }));
+                        frm.materialLabelProduto1.Invoke(new Action(() => { frm.materialLabelProduto1.Text = _tiposEquipamentos[item.DeviceID].Nome; frm.materialCard1.Visible = true; }));
                         frm.materialCard1.Invoke(new Action(() => { frm.materialCard1.Visible = true; }));
 
                         frm.pictureBoxNaoConectado.Invoke(new Action(() => { frm.pictureBoxNaoConectado.Visible = false; }));
@@ -248,8 +248,8 @@ namespace QuaviZo
                     {
 
                         // painel principal
-                        frm.pictureBoxProduto2.Invoke(new Action(() => { frm.pictureBoxProduto2.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem.ToString()) as System.Drawing.Image; frm.pictureBoxProduto2.Tag = _tiposEquipamentos[item.DeviceID].Imagem.ToString(); frm.materialCard2.Visible = true; }));
-                        frm.materialLabelProduto2.Invoke(new Action(() => { frm.materialLabelProduto2.Text = _tiposEquipamentos[item.DeviceID].Nome.ToString(); frm.materialCard2.Visible = true; }));
+                        frm.pictureBoxProduto2.Invoke(new Action(() => { frm.pictureBoxProduto2.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem) as System.Drawing.Image; frm.pictureBoxProduto2.Tag = _tiposEquipamentos[item.DeviceID].Imagem; frm.materialCard2.Visible = true; }));
+                        frm.materialLabelProduto2.Invoke(new Action(() => { frm.materialLabelProduto2.Text = _tiposEquipamentos[item.DeviceID].Nome; frm.materialCard2.Visible = true; }));
                         frm.materialCard2.Invoke(new Action(() => { frm.materialCard2.Visible = true; }));
 
                         frm.pictureBoxNaoConectado.Invoke(new Action(() => { frm.pictureBoxNaoConectado.Visible = false; }));
@@ -258,8 +258,8 @@ namespace QuaviZo
                     else if(qntAdicionados == 3)
                     {
                         // painel principal
-                        frm.pictureBoxProduto3.Invoke(new Action(() => { frm.pictureBoxProduto3.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem.ToString()) as System.Drawing.Image; frm.materialCard3.Visible = true; frm.pictureBoxProduto3.Tag = _tiposEquipamentos[item.DeviceID].Imagem.ToString(); }));
-                        frm.materialLabelProduto3.Invoke(new Action(() => { frm.materialLabelProduto3.Text = _tiposEquipamentos[item.DeviceID].Nome.ToString(); frm.materialCard3.Visible = true; }));
+                        frm.pictureBoxProduto3.Invoke(new Action(() => { frm.pictureBoxProduto3.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem) as System.Drawing.Image; frm.materialCard3.Visible = true; frm.pictureBoxProduto3.Tag = _tiposEquipamentos[item.DeviceID].Imagem; }));
+                        frm.materialLabelProduto3.Invoke(new Action(() => { frm.materialLabelProduto3.Text = _tiposEquipamentos[item.DeviceID].Nome; frm.materialCard3.Visible = true; }));
                         frm.materialCard3.Invoke(new Action(() => { frm.materialCard3.Visible = true; }));
 
                         frm.pictureBoxNaoConectado.Invoke(new Action(() => { frm.pictureBoxNaoConectado.Visible = false; }));
@@ -269,8 +269,8 @@ namespace QuaviZo
                     {
 
                         // painel principal
-                        frm.pictureBoxProduto4.Invoke(new Action(() => { frm.pictureBoxProduto4.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem.ToString()) as System.Drawing.Image; frm.materialCard4.Visible = true; frm.pictureBoxProduto4.Tag = _tiposEquipamentos[item.DeviceID].Imagem.ToString(); }));
-                        frm.materialLabelProduto4.Invoke(new Action(() => { frm.materialLabelProduto4.Text = _tiposEquipamentos[item.DeviceID].Nome.ToString(); frm.materialCard4.Visible = true; }));
+                        frm.pictureBoxProduto4.Invoke(new Action(() => { frm.pictureBoxProduto4.Image = Properties.Resources.ResourceManager.GetObject(_tiposEquipamentos[item.DeviceID].Imagem) as System.Drawing.Image; frm.materialCard4.Visible = true; frm.pictureBoxProduto4.Tag = _tiposEquipamentos[item.DeviceID].Imagem; }));
+                        frm.materialLabelProduto4.Invoke(new Action(() => { frm.materialLabelProduto4.Text = _tiposEquipamentos[item.DeviceID].Nome; frm.materialCard4.Visible = true; }));
                         frm.materialCard4.Invoke(new Action(() => { frm.materialCard4.Visible = true; }));
 
                         frm.pictureBoxNaoConectado.Invoke(new Action(() => { frm.pictureBoxNaoConectado.Visible = false; }));
