@@ -386,24 +386,19 @@ namespace QuaviZo
         /// </summary>
         private double volumeContrlFormula(vcMethod volumeContrlMethodSelector, double time, double start, double end, double duration)
         {
-            double x = time;
-            double aa = start;
-            double bb = end;
-            double s = duration;
-            double p = Math.PI;
             switch (volumeContrlMethodSelector)
             {
                 case vcMethod.Linear:
-                    return (x * (bb - aa) / s) + aa;
+                    return (time * (end - start) / duration) + start;
 
                 case vcMethod.Cosine:
-                    return Math.Cos((x * p) / s) * ((aa - bb) / 2) + ((aa + bb) / 2);
+                    return Math.Cos((time * Math.PI) / duration) * ((start - end) / 2) + ((start + end) / 2);
 
                 case vcMethod.HalfCosine:
-                    return Math.Cos((x * p) / (2 * s)) * (aa - bb) + bb;
+                    return Math.Cos((time * Math.PI) / (2 * duration)) * (start - end) + end;
 
                 case vcMethod.HalfSine:
-                    return Math.Sin((x * p) / (2 * s)) * (bb - aa) + aa;
+                    return Math.Sin((time * Math.PI) / (2 * duration)) * (end - start) + start;
 
                 default:
                     return 0;
@@ -443,7 +438,6 @@ namespace QuaviZo
 
                 var v = simpleVolumeContrlFormula(vcMethodSelector, currentTimer, start, end, duration * 1000);
                 setVolume(v);
-                var aa = (int)(currentTimer / (duration * 10));
                 currentTimer += interval;
 
                 if (int.Parse(formP.label_Principal.Text) < formP.trackBarVolMaximo.Value)
